@@ -82,4 +82,51 @@ namespace com.pribeto.hdsdk.adapter
 		public short undefined;
 	}
 
+	/// <summary>
+	/// The native tag property record that HDBasicTag converts to and from.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct TagProp
+	{
+		public byte bArchiving;
+		public byte bScan;
+		public byte nCompType;
+		public byte nInstrumentPointType;
+		public byte nParam1;
+		public byte nParam2;
+		public byte nParam3;
+		public byte nParam4;
+		public byte nParam5;
+		public byte nRecAccess;
+		public byte nTagAccess;
+		public byte nTagClass;
+		public byte nTagType;
+		public uint nChangeDate;
+		public uint nCreationDate;
+		public int nCollectorID;
+		public int nCompMaxTime;
+		public int nDeviceID;
+		public int nExcMaxTime;
+		public int nScanGroupID;
+		public int nTagID;
+		public float fCompDev;
+		public float fExcDev;
+		public float fMinValue;
+		public float fSpan;
+		public string changer;
+		public string collectorName;
+		public string creater;
+		public string description;
+		public string deviceName;
+		public string digitalSet;
+		public string engUnits;
+		public string instrumentPoint;
+		public string recNormalGroup;
+		public string recOwnerGroup;
+		public string scanGroupName;
+		public string tagName;
+		public string tagNormalGroup;
+		public string tagOwnerGroup;
+	}
+
 }
