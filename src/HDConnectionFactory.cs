@@ -79,24 +79,22 @@ namespace com.pribeto.hdsdk {
 					    conn.dispose();
 					    dataConnMap.Remove(dataServer);
 					    conn=new HDDataConnection(dataServer);
-					    dataConnMap.Add(dataServer,conn);
-					    // The new connection is already in the map before login, so a failed login
-					    // leaves it cached for the next call.
 					    conn.loginToServer(userName, userPwd);
+					    dataConnMap.Add(dataServer,conn);
 					}
 				}
 				else{
 					dataConnMap.Remove(dataServer);
 					conn=new HDDataConnection(dataServer);
-					dataConnMap.Add(dataServer,conn);
 					conn.loginToServer(userName, userPwd);
+					dataConnMap.Add(dataServer,conn);
 				}
 			}
 			else
 			{
 				conn=new HDDataConnection(dataServer);
-				dataConnMap.Add(dataServer,conn);
 				conn.loginToServer(userName, userPwd);
+				dataConnMap.Add(dataServer,conn);
 			}
 			logger.Debug("获取到服务器的数据连接完成");
 
