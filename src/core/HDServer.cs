@@ -24,7 +24,7 @@ namespace com.pribeto.hdsdk.core {
 		}
 
 		/// <summary>
-		/// Two servers are equal when their port matches and the other's trimmed IP equals this IP;
+		/// Two servers are equal when their ports and trimmed IPs match;
 		/// a subclass instance of either kind can match.
 		/// </summary>
 		public override bool Equals(object obj) {
@@ -37,17 +37,17 @@ namespace com.pribeto.hdsdk.core {
 				return true;
 			}
 			HDServer other=(HDServer)obj;
-			return other.ServerIP.Trim().Equals(ServerIP) && other.ServerPort==ServerPort;
+			return other.ServerIP.Trim().Equals(ServerIP.Trim()) && other.ServerPort==ServerPort;
 		}
 
 		/// <summary>
-		/// Combines port and IP as 31*(31*17+port)+ipHash; for port 0 that is 527*31 plus the IP
-		/// hash, and a null IP throws here.
+		/// Combines port and trimmed IP as 31*(31*17+port)+ipHash; for port 0 that is 527*31 plus
+		/// the IP hash, and a null IP throws here.
 		/// </summary>
 		public override int GetHashCode() {
 			int result = 17;
 			result = 31 * result + ServerPort;
-			result = 31 * result + ServerIP.GetHashCode();
+			result = 31 * result + ServerIP.Trim().GetHashCode();
 			return result;
 		}
 

@@ -92,12 +92,12 @@ namespace com.pribeto.hdsdk.domain.data {
 		}
 
 		/// <summary>
-		/// Does nothing when already disconnected; on a disconnect error it throws before clearing
-		/// the handle, so the state still reads connected.
+		/// Does nothing when the handle is already released; on a disconnect error it throws before
+		/// clearing the handle.
 		/// </summary>
 		public override void dispose() {
 			logger.Debug("释放连接" + ToString());
-			if (!IsConnected) {
+			if (ServerHandle == 0) {
 				logger.Warn("连接已经断开！");
 				return;
 			}
