@@ -1,4 +1,5 @@
 using com.pribeto.hdsdk.core;
+using com.pribeto.hdsdk.common;
 using com.pribeto.hdsdk.exception;
 using com.pribeto.hdsdk.domain.data;
 using com.pribeto.hdsdk.domain.res;
@@ -26,7 +27,7 @@ namespace com.pribeto.hdsdk {
 			logger.Debug("获取到服务器 "+dataServer+" 的数据连接");
 			if (dataServer == null) {
 				logger.Warn("参数为空！");
-				throw new HDSdkException("入口参数为空！",-1);
+				throw new HDSdkException("入口参数为空！",HDSdkConstants.GENERAL_ERROR);
 			}
 			
 			HDDataConnection conn=null;
@@ -66,7 +67,7 @@ namespace com.pribeto.hdsdk {
 			logger.Debug("获取到服务器 "+dataServer+" 的数据连接");
 			if (dataServer == null || userName == null || userPwd == null || userName.Equals("") || userPwd.Equals("")) {
 				logger.Warn("参数为空！");
-				throw new HDSdkException("入口参数为空！",-1);
+				throw new HDSdkException("入口参数为空！",HDSdkConstants.GENERAL_ERROR);
 			}
 			
 			HDDataConnection conn=null;

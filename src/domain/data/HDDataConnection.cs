@@ -59,7 +59,7 @@ namespace com.pribeto.hdsdk.domain.data {
 
 			int ret = ConnectionAdapter.sc_login((IntPtr)ServerHandle, userName, userPwd);
 		
-			if (ret != 0) {
+			if (ret != HDSdkConstants.SUCCESS) {
 				HDSdkException hdEx = new HDSdkException("登录服务器失败！Server="+HdServer.ToString(), ret);
 				logger.Error("登录服务器 "+HdServer+" 失败！错误码 = "+ret);
 				throw hdEx;
