@@ -81,8 +81,7 @@ namespace com.pribeto.hdsdk.domain.data {
         /// </summary>
         public TagProp  transToTagProp()
         {
-            TagProp props;
-            props=new TagProp();
+            TagProp props=new TagProp();
             if(this.isArchiving())
             {
                 props.bArchiving=1;
@@ -132,12 +131,12 @@ namespace com.pribeto.hdsdk.domain.data {
             props.scanGroupName=this.getScanGroupName();
             props.fSpan=this.getSpan();
             props.nTagAccess=this.getTagAccess();
-            props.nTagClass=(byte)this.getTagClass();
+            props.nTagClass=this.getTagClass();
             props.nTagID=this.getId();
             props.tagName=this.getName();
             props.tagNormalGroup=this.getTagOperateGroup();
             props.tagOwnerGroup=this.getTagOwnerGroup();
-            props.nTagType=(byte)this.getType();
+            props.nTagType=this.getType();
 
             return props;
         }

@@ -73,12 +73,9 @@ namespace com.pribeto.hdsdk.domain.data {
 		public bool testConnection() {
 			logger.Debug("测试连接" + ToString());
 			int connStatus = -1;
-			int timeout = HDSdkConstants.TEST_CONNECTION_TIMEOUT;
-
-			int resCode = ConnectionAdapter.nt_test_connection((IntPtr)ServerHandle, ref connStatus, timeout);
+			int resCode = ConnectionAdapter.nt_test_connection((IntPtr)ServerHandle, ref connStatus, HDSdkConstants.TEST_CONNECTION_TIMEOUT);
 			
 			if (resCode != HDSdkConstants.SUCCESS) {
-				HDSdkException hdEx = new HDSdkException("测试连接出错！Server = "+HdServer.ToString(), resCode);
 				logger.Error("测试连接失败！错误码 = " + resCode);
 				return false;
 			}

@@ -37,7 +37,6 @@ namespace com.pribeto.hdsdk.domain.res {
 			int retCode = ResConnectionAdapter.resmgr_test_connection(ref connStatus, HDSdkConstants.TEST_CONNECTION_TIMEOUT);
 
 			if (retCode != HDSdkConstants.SUCCESS) {
-				HDSdkException hdEx = new HDSdkException("测试连接出错", retCode);
 				logger.Error("测试连接失败！错误码 = " + retCode);
 				return changeConnect;
 			}
