@@ -32,21 +32,21 @@ namespace com.pribeto.hdsdk.domain.res {
 		/// </summary>
 		public bool testConnection() {
 			logger.Debug("测试连接"+ ToString());
-			bool changeConnect = false;
+			bool connected = false;
 			int connStatus = 0;
 			int retCode = ResConnectionAdapter.resmgr_test_connection(ref connStatus, HDSdkConstants.TEST_CONNECTION_TIMEOUT);
 
 			if (retCode != HDSdkConstants.SUCCESS) {
 				logger.Error("测试连接失败！错误码 = " + retCode);
-				return changeConnect;
+				return connected;
 			}
 			if (connStatus == 0) {
-				changeConnect = true;
+				connected = true;
 			} else if(connStatus == 1) {
-				changeConnect = false;
+				connected = false;
 			}
 			logger.Debug("测试连接"+ ToString()+"完成！");
-			 return changeConnect;
+			 return connected;
 		}
 		
 		 /// <summary>
